@@ -40,8 +40,7 @@ public class DisplayTests : SceneTest {
 	public void TheSpikeweedHurtsAndStunsAZombieOncePerEntryOnTheServer() {
 		Start("--mode", "4");
 		Run(1f);
-		NetworkPlayerCtrl.networkCtrl.AICreatZbGroup(new Vector3(30f, 0f, 10f), 1, 500, 1, 1, 0, 10, 0, 0, Quaternion.identity, new NetworkInstanceId());
-		EnemyState zombie = DataTemp.dataTemp.zombiePool[0];
+		EnemyState zombie = Zombie(new Vector3(30f, 0f, 10f), 500);
 		Run(0.1f);
 		zombie.transform.position = new Vector3(30f, 0f, 0f);
 		Run(0.02f);

@@ -1,23 +1,7 @@
 using UnityEngine;
-using UnityEngine.Networking;
 using Xunit;
 
 public class EvacuationTests : SceneTest {
-
-	static Transform Child(string path, int index) {
-		int i = 0;
-		foreach (Transform child in GameObject.Find(path).transform) {
-			if (i++ == index) {
-				return child;
-			}
-		}
-		return null;
-	}
-
-	static EnemyState Zombie(Vector3 position) {
-		NetworkPlayerCtrl.networkCtrl.AICreatZbGroup(position, 1, 100, 1, 1, 0, 10, 0, 0, Quaternion.identity, new NetworkInstanceId());
-		return DataTemp.dataTemp.zombiePool[DataTemp.dataTemp.zombiePool.Count - 1];
-	}
 
 	[Fact]
 	public void GatesFallInTurnUntilTheEvacuationEndsInVictory() {
@@ -49,8 +33,8 @@ public class EvacuationTests : SceneTest {
 
 		RunUntil(60f, () => GameObject.Find("Helicopter(Clone)"));
 		Assert.Equal(new Vector3(0f, 0f, 300f), GameObject.Find("Helicopter(Clone)").transform.position);
-		EnemyState zombie = Zombie(new Vector3(0f, 0f, 100f));
-		EnemyState invincible = Zombie(new Vector3(0f, 0f, 100f));
+		EnemyState zombie = Zombie(new Vector3(0f, 0f, 100f), 100);
+		EnemyState invincible = Zombie(new Vector3(0f, 0f, 100f), 100);
 		invincible.invincible = true;
 		PlayerState player = scene.player.GetComponent<PlayerState>();
 		PlayerState soldier = DataTemp.dataTemp.soldierPool.Find(unit => unit != player);
@@ -85,7 +69,7 @@ public class EvacuationTests : SceneTest {
 		RunUntil(62f, () => Screen.Contains("The gate has fallen"));
 		Run(1f);
 		Assert.Null(GameObject.Find("Barrier(Clone)"));
-		Zombie(new Vector3(0f, 0f, 7f));
+		Zombie(new Vector3(0f, 0f, 7f), 100);
 		Run(0.6f);
 		Assert.Equal(Vector3.zero, GameObject.Find("Barrier(Clone)").transform.position);
 	}

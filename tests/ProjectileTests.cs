@@ -16,15 +16,8 @@ public class ProjectileTests : SceneTest {
 	}
 
 	static GameObject Pooled(string pool) {
-		foreach (Transform pooled in GameObject.Find("/ObjectPool/" + pool).transform) {
-			return pooled.gameObject;
-		}
-		return null;
-	}
-
-	static EnemyState Zombie(Vector3 position) {
-		NetworkPlayerCtrl.networkCtrl.AICreatZbGroup(position, 1, 1000, 1, 1, 0, 10, 0, 0, Quaternion.identity, new NetworkInstanceId());
-		return DataTemp.dataTemp.zombiePool[DataTemp.dataTemp.zombiePool.Count - 1];
+		Transform pooled = Child("/ObjectPool/" + pool, 0);
+		return pooled ? pooled.gameObject : null;
 	}
 
 	[Fact]
@@ -40,7 +33,7 @@ public class ProjectileTests : SceneTest {
 		float thrown = Time.time;
 		RunUntil(3f, () => Time.time >= thrown + 2.95f);
 		Assert.True(grenade.activeSelf);
-		EnemyState zombie = Zombie(grenade.transform.position + new Vector3(2f, 0f, 0f));
+		EnemyState zombie = Zombie(grenade.transform.position + new Vector3(2f, 0f, 0f), 1000);
 		RunUntil(1f, () => !grenade.activeSelf);
 		Assert.Equal(900f, zombie.hp);
 		Assert.True(Pooled("Explosion").activeSelf);
@@ -63,7 +56,7 @@ public class ProjectileTests : SceneTest {
 	public void ShotsGoAlongForceDirAndHitWithTheirWeaponInfo() {
 		Start("--mode", "4");
 		Run(1f);
-		EnemyState target = Zombie(new Vector3(6f, 0f, 0f));
+		EnemyState target = Zombie(new Vector3(6f, 0f, 0f), 1000);
 		ObjectSync plasma = Throw(ObjectSync.ObjectType.Plasma, Vector3.zero, Quaternion.identity, new Vector3(5f, 0f, 0f));
 		plasma.SendWeaponInfo(250f, 0f, 2f);
 		RunUntil(1f, () => Pooled("Plasma"));

@@ -1,6 +1,5 @@
 using System.IO;
 using UnityEngine;
-using UnityEngine.Networking;
 using UnityEngine.UI;
 using Xunit;
 
@@ -42,9 +41,8 @@ public class ResultsTests : SceneTest {
 		Start("--mode", "3", "--language", "1");
 		Run(1f);
 		AISystem.aiSystemSript.aiMain.SetZombieTotalAmount = RulesMenu.singleton.zbTotalAmount;
-		NetworkPlayerCtrl.networkCtrl.AICreatZbGroup(Vector3.zero, 2, 100, 1, 1, 0, 30, 0, 0, Quaternion.identity, new NetworkInstanceId());
-		EnemyState first = DataTemp.dataTemp.zombiePool[0];
-		EnemyState last = DataTemp.dataTemp.zombiePool[1];
+		EnemyState first = Zombie(Vector3.zero, 100);
+		EnemyState last = Zombie(Vector3.zero, 100);
 		first.ZbUnderAttack(Vector3.zero, 0f, 0f, 100f);
 		Assert.False(GameEnd.endScript.isEnded);
 		last.ZbUnderAttack(Vector3.zero, 0f, 0f, 100f);
@@ -52,7 +50,7 @@ public class ResultsTests : SceneTest {
 		Assert.Equal(1, WaveManager.waveManagerScript.wavesVictory);
 		Assert.Contains("Player/Canvas/Result/Text: 任务完成", Screen);
 		scene.Run(5f);
-		Assert.Equal("经验: 60", Label("Unlock"));
+		Assert.Equal("经验: 20", Label("Unlock"));
 		Assert.False(GameObject.Find("Player/Canvas/EndUI/MoneyFailed"));
 	}
 }

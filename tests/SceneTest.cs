@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using UnityEngine;
+using UnityEngine.Networking;
 using Xunit;
 
 // The engine is one scene for the whole process, as in Unity: the tests take turns.
@@ -34,6 +35,24 @@ public abstract class SceneTest : IDisposable {
 
 	protected static void RunUntil(float seconds, Func<bool> stop) {
 		EngineHost.Run(seconds, 0.02f, stop);
+	}
+
+	/// <summary>
+	/// A zombie made as a spawner makes it, with that health and a reward of 10.
+	/// </summary>
+	protected static EnemyState Zombie(Vector3 position, int hp) {
+		NetworkPlayerCtrl.networkCtrl.AICreatZbGroup(position, 1, hp, 1, 1, 0, 10, 0, 0, Quaternion.identity, new NetworkInstanceId());
+		return DataTemp.dataTemp.zombiePool[DataTemp.dataTemp.zombiePool.Count - 1];
+	}
+
+	protected static Transform Child(string path, int index) {
+		int i = 0;
+		foreach (Transform child in GameObject.Find(path).transform) {
+			if (i++ == index) {
+				return child;
+			}
+		}
+		return null;
 	}
 
 	protected string Screen {

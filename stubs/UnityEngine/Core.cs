@@ -17,11 +17,7 @@ namespace UnityEngine {
 	}
 
 	public static class Random {
-		static System.Random generator = new System.Random();
-
-		public static void InitState(int seed) {
-			generator = new System.Random(seed);
-		}
+		static readonly System.Random generator = new System.Random();
 
 		/// <summary>
 		/// The maximum is left out.
@@ -57,15 +53,9 @@ namespace UnityEngine {
 	}
 
 	public class Camera : Behaviour {
-		public float fieldOfView = 60f;
-
-		public int pixelWidth {
-			get { return 1920; }
-		}
-
-		public int pixelHeight {
-			get { return 1080; }
-		}
+		const float fieldOfView = 60f;
+		const float pixelWidth = 1920f;
+		const float pixelHeight = 1080f;
 
 		/// <summary>
 		/// The first active camera tagged MainCamera.

@@ -7,7 +7,7 @@ namespace UnityEngine {
 	public class Collider : Component {
 		public bool isTrigger;
 
-		internal virtual Vector3 Center {
+		internal Vector3 Center {
 			get { return transform.position; }
 		}
 
@@ -21,12 +21,7 @@ namespace UnityEngine {
 	}
 
 	public class SphereCollider : Collider {
-		public Vector3 center;
 		public float radius = 0.5f;
-
-		internal override Vector3 Center {
-			get { return transform.TransformPoint(center); }
-		}
 
 		internal override float Radius {
 			get { return radius; }
@@ -35,15 +30,13 @@ namespace UnityEngine {
 
 	public class Rigidbody : Component {
 		public bool isKinematic;
-		public bool useGravity = true;
-		public float mass = 1f;
 		public Vector3 velocity;
 
 		/// <summary>
-		/// Unity's default force mode: the force acts for one fixed step of 0.02 s.
+		/// Unity's default force mode on a body of mass 1: the force acts for one fixed step of 0.02 s.
 		/// </summary>
 		public void AddForce(Vector3 force) {
-			velocity += force / mass * 0.02f;
+			velocity += force * 0.02f;
 		}
 	}
 
