@@ -505,9 +505,10 @@ public class ObjectSync : NetworkBehaviour
         }
         else if (objectType == ObjectType.Saw)
         {
-          // The client saw waits until the server's first rotation write has arrived. Returning
+          // The client saw waits until the server's first position write has arrived, which is no
+          // earlier than its first rotation write; a saw fired level keeps the identity. Returning
           // here skips haveInital and CancelInvoke, so the check retries 0.1 s later.
-          if (rotSync == Quaternion.identity)
+          if (posSync == Vector3.zero)
             return;
 
           obj = GameObject.Find("/ObjectPool/Saw").GetComponent<ObjectPool>().GetObject();

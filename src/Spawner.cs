@@ -339,6 +339,11 @@ public class Spawner : NetworkBehaviour {
                         break;
                     }
                 }
+                // When every roll has failed, the types are rolled again while one can still win. With
+                // none left to win, the last type spawns.
+                if(i == RulesMenu.singleton.zbTypeAmount - 1 && CanWinRoll(RulesMenu.singleton.zbAmount, RulesMenu.singleton.zbSpawnProb)) {
+                    i = -1;
+                }
             }
         } else {
             for(int i = 0; i < RulesMenu.singleton.huTypeAmount; i++) {
@@ -350,10 +355,23 @@ public class Spawner : NetworkBehaviour {
                         break;
                     }
                 }
+                if(i == RulesMenu.singleton.huTypeAmount - 1 && CanWinRoll(RulesMenu.singleton.huAmount, RulesMenu.singleton.huSpawnProb)) {
+                    i = -1;
+                }
             }
         }
     }
     
+    // True while some type has units left and a chance to be rolled.
+    private bool CanWinRoll (int[] amount, int[] spawnProb) {
+        for(int i = 0; i < amount.Length; i++) {
+            if(amount[i] > 0 && spawnProb[i] > 0) {
+                return true;
+            }
+        }
+        return false;
+    }
+
     // This method hides the object if it is the system spawner.
     private void CheckSystemSpawner () {
         // This runs every second until the synced flag arrives, so clients also hide the object.

@@ -79,13 +79,15 @@ public class ProjectileTests : SceneTest {
 		FieldInfo rotSync = typeof(ObjectSync).GetField("rotSync", BindingFlags.Instance | BindingFlags.NonPublic);
 		Run(0.2f);
 		Assert.Null(Pooled("Saw"));
-		rotSync.SetValue(saw, Quaternion.Euler(0f, 90f, 0f));
-		Run(0.2f);
-		GameObject copy = Pooled("Saw");
-		Assert.Equal(Quaternion.Euler(0f, 90f, 0f), copy.transform.rotation);
+		// A saw fired level along the world's forward: the server writes its position alone.
 		posSync.SetValue(saw, new Vector3(10f, 0f, 0f));
+		RunUntil(0.2f, () => Pooled("Saw"));
+		GameObject copy = Pooled("Saw");
+		Assert.Equal(Quaternion.identity, copy.transform.rotation);
+		rotSync.SetValue(saw, Quaternion.Euler(0f, 90f, 0f));
 		Run(0.02f);
 		Assert.Equal(new Vector3(2f, 0f, 0f), copy.transform.position);
+		Assert.Equal(Quaternion.Lerp(Quaternion.identity, Quaternion.Euler(0f, 90f, 0f), 0.2f), copy.transform.rotation);
 		posSync.SetValue(saw, new Vector3(100f, 0f, 0f));
 		Run(0.02f);
 		Assert.Equal(new Vector3(100f, 0f, 0f), copy.transform.position);

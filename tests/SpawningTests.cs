@@ -16,7 +16,8 @@ public class SpawningTests : SceneTest {
 		Start("--mode", "0");
 		Run(1f);
 		rules.zbAmount = new int[] { 0, 0, 3, 0, 0 };
-		rules.zbSpawnProb = new int[] { 0, 0, 100, 0, 0 };
+		// A failed roll is rolled again while a type has some left; then the last type spawns.
+		rules.zbSpawnProb = new int[] { 0, 0, 5, 0, 0 };
 		RunUntil(30f, () => Zombies >= 5);
 		for (int i = 0; i < 5; i++) {
 			EnemyState zombie = DataTemp.dataTemp.zombiePool[i];
@@ -36,8 +37,9 @@ public class SpawningTests : SceneTest {
 		rules.zbStartTime = 1000;
 		rules.huStartTime = 0;
 		rules.huAmount = new int[] { 0, 2, 0, 0, 0 };
-		rules.huSpawnProb = new int[] { 0, 100, 0, 0, 0 };
+		rules.huSpawnProb = new int[] { 0, 5, 0, 0, 0 };
 		RunUntil(10f, () => DataTemp.dataTemp.soldierPool.Count > 1);
+		Assert.Equal(0, rules.huAmount[1]);
 		PlayerState soldier = DataTemp.dataTemp.soldierPool[1];
 		Assert.Equal(1, soldier.weapons[rules.huWeapon[1]]);
 		Assert.Single(System.Array.FindAll(soldier.weapons, weapon => weapon == 1));
