@@ -38,7 +38,7 @@ public class GameEnd : MonoBehaviour {
 		if(!isVictory) {
 			// Failure keeps half, truncated; e.g. 125 becomes 62. The halved value is written back
 			// before Save.
-			earnedMoney = (int)((float)earnedMoney * 0.5f);
+			earnedMoney = (int)(earnedMoney * 0.5f);
 			DataBase.dataBaseScript.moneyTemp = earnedMoney;
 		}
 		DataBase.dataBaseScript.Save();

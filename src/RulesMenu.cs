@@ -268,7 +268,7 @@ public class RulesMenu : MonoBehaviour
         // default rules
         time                = 300;
         infection           = false;
-        spawnLoc            = (int)0;
+        spawnLoc            = 0;
         maxUnitsAmount      = 50;
         // Empty trigger lists mean no victory or defeat condition until rules are applied.
         victoryTrigger      = new List<VictoryT>();
@@ -456,7 +456,7 @@ public class RulesMenu : MonoBehaviour
         }
         else
         {
-            timeTemp =  (int)300;
+            timeTemp =  300;
             Debug.LogError("Can't parse the string to int");
         }
     }
@@ -570,7 +570,7 @@ public class RulesMenu : MonoBehaviour
         bool success = System.Int32.TryParse(dropDown.options[dropDown.value].text, out result);
         if (success)
         {
-            difficultyTemp = (float)result * 0.01f;
+            difficultyTemp = result * 0.01f;
         }
         else
         {
@@ -857,7 +857,7 @@ public class RulesMenu : MonoBehaviour
     {
         huResistanceValue[huType] = dropDown.value;
         // Example: index 3 gives 0.3 resistance.
-        huResistanceTemp[huType] = (float)dropDown.value*0.1f;
+        huResistanceTemp[huType] = dropDown.value*0.1f;
     }
         public void ChangeHumanSpecificity(Dropdown dropDown)
     {
