@@ -1247,15 +1247,15 @@ public class RulesMenu : MonoBehaviour
         for (int i = 0; i < zbTypeAmount; i++)
         {
             zbType = i;
-            zbHpDD.value              = (int)zbHpValue[i];
-            zbDamageDD.value          = (int)zbDamageValue[i];
-            zbSpeedDD.value           = (int)zbSpeedValue[i];
-            zbStrengthDD.value        = (int)zbStrengthValue[i];
-            zbRewardDD.value          = (int)zbRewardValue[i];
-            zbSpecificityDD.value     = (int)zbSpecificityValue[i];
-            zbAggressionDD.value      = (int)zbAggressionValue[i];
-            zbAmountDD.value          = (int)zbAmountValue[i];
-            zbSpawnProbDD.value       = (int)zbSpawnProbValue[i];
+            zbHpDD.value              = zbHpValue[i];
+            zbDamageDD.value          = zbDamageValue[i];
+            zbSpeedDD.value           = zbSpeedValue[i];
+            zbStrengthDD.value        = zbStrengthValue[i];
+            zbRewardDD.value          = zbRewardValue[i];
+            zbSpecificityDD.value     = zbSpecificityValue[i];
+            zbAggressionDD.value      = zbAggressionValue[i];
+            zbAmountDD.value          = zbAmountValue[i];
+            zbSpawnProbDD.value       = zbSpawnProbValue[i];
 
             ChangeZombieHp(zbHpDD);
             ChangeZombieDamage(zbDamageDD);
@@ -1270,13 +1270,13 @@ public class RulesMenu : MonoBehaviour
         for (int i = 0; i < huTypeAmount; i++)
         {
             huType = i;
-            huWeaponDD.value          = (int)huWeaponValue[i];
-            huWeaponSecDD.value       = (int)huWeaponSecValue[i];
-            huResistanceDD.value      = (int)huResistanceValue[i];
-            huSpecificityDD.value     = (int)huSpecificityValue[i];
-            huAiBehaviourDD.value     = (int)huAiBehaviourValue[i];
-            huAmountDD.value          = (int)huAmountValue[i];
-            huSpawnProbDD.value       = (int)huSpawnProbValue[i];
+            huWeaponDD.value          = huWeaponValue[i];
+            huWeaponSecDD.value       = huWeaponSecValue[i];
+            huResistanceDD.value      = huResistanceValue[i];
+            huSpecificityDD.value     = huSpecificityValue[i];
+            huAiBehaviourDD.value     = huAiBehaviourValue[i];
+            huAmountDD.value          = huAmountValue[i];
+            huSpawnProbDD.value       = huSpawnProbValue[i];
 
             ChangeHumanWeapon(huWeaponDD);
             ChangeHumanWeaponSec(huWeaponSecDD);
@@ -1335,14 +1335,14 @@ public class RulesMenu : MonoBehaviour
                 zbRewardValue[i]          = (int)5;
                 zbSpecificityValue[i]     = (int)3;
                 zbAggressionValue[i]      = (int)2;
-                zbAmountValue[i]          = (int)4 + Mathf.Clamp(DataBase.dataBaseScript.gameDifficulty, 0, 2);
+                zbAmountValue[i]          = 4 + Mathf.Clamp(DataBase.dataBaseScript.gameDifficulty, 0, 2);
                 // Clamp to 0..1 then times 2: gives 0 on difficulty 0 and 2 on any higher
                 // difficulty.
-                zbSpawnProbValue[i]       = (int)0 + Mathf.Clamp(DataBase.dataBaseScript.gameDifficulty, 0, 1) * 2;
+                zbSpawnProbValue[i]       = 0 + Mathf.Clamp(DataBase.dataBaseScript.gameDifficulty, 0, 1) * 2;
                     break; // normal
                 case 1:
-                zbHpValue[i]              = (int)4 + Mathf.Clamp(DataBase.dataBaseScript.gameDifficulty, 0, 2);
-                zbDamageValue[i]          = (int)0 + Mathf.Clamp(DataBase.dataBaseScript.gameDifficulty, 0, 2);
+                zbHpValue[i]              = 4 + Mathf.Clamp(DataBase.dataBaseScript.gameDifficulty, 0, 2);
+                zbDamageValue[i]          = 0 + Mathf.Clamp(DataBase.dataBaseScript.gameDifficulty, 0, 2);
                 // Clamp with a floor of 1 gives index 1 on difficulty 0 and 1, and index 2 from
                 // difficulty 2 up.
                 zbSpeedValue[i]           = Mathf.Clamp(DataBase.dataBaseScript.gameDifficulty, 1, 2);
@@ -1350,35 +1350,35 @@ public class RulesMenu : MonoBehaviour
                 zbRewardValue[i]          = (int)4;
                 zbSpecificityValue[i]     = (int)2;
                 zbAggressionValue[i]      = (int)2;
-                zbAmountValue[i]          = (int)6 + Mathf.Clamp(DataBase.dataBaseScript.gameDifficulty, 0, 1);
-                zbSpawnProbValue[i]       = (int)2 + Mathf.Clamp(DataBase.dataBaseScript.gameDifficulty, 0, 1);
+                zbAmountValue[i]          = 6 + Mathf.Clamp(DataBase.dataBaseScript.gameDifficulty, 0, 1);
+                zbSpawnProbValue[i]       = 2 + Mathf.Clamp(DataBase.dataBaseScript.gameDifficulty, 0, 1);
                     break; // infection
                 case 2:
-                zbHpValue[i]              = (int)2 + Mathf.Clamp(DataBase.dataBaseScript.gameDifficulty, 0, 2);
-                zbDamageValue[i]          = (int)0 + Mathf.Clamp(DataBase.dataBaseScript.gameDifficulty, 0, 2);
+                zbHpValue[i]              = 2 + Mathf.Clamp(DataBase.dataBaseScript.gameDifficulty, 0, 2);
+                zbDamageValue[i]          = 0 + Mathf.Clamp(DataBase.dataBaseScript.gameDifficulty, 0, 2);
                 zbSpeedValue[i]           = (int)2;
                 zbStrengthValue[i]        = (int)4;
                 zbRewardValue[i]          = (int)3;
                 zbSpecificityValue[i]     = (int)5;
                 zbAggressionValue[i]      = (int)2;
-                zbAmountValue[i]          = (int)6 + Mathf.Clamp(DataBase.dataBaseScript.gameDifficulty, 0, 1);
-                zbSpawnProbValue[i]       = (int)2 + Mathf.Clamp(DataBase.dataBaseScript.gameDifficulty, 0, 1);
+                zbAmountValue[i]          = 6 + Mathf.Clamp(DataBase.dataBaseScript.gameDifficulty, 0, 1);
+                zbSpawnProbValue[i]       = 2 + Mathf.Clamp(DataBase.dataBaseScript.gameDifficulty, 0, 1);
                     break; // evolution 1
                 case 3:
-                zbHpValue[i]              = (int)6 + Mathf.Clamp(DataBase.dataBaseScript.gameDifficulty, 0, 2);
-                zbDamageValue[i]          = (int)0 + Mathf.Clamp(DataBase.dataBaseScript.gameDifficulty, 0, 2);
+                zbHpValue[i]              = 6 + Mathf.Clamp(DataBase.dataBaseScript.gameDifficulty, 0, 2);
+                zbDamageValue[i]          = 0 + Mathf.Clamp(DataBase.dataBaseScript.gameDifficulty, 0, 2);
                 zbSpeedValue[i]           = Mathf.Clamp(DataBase.dataBaseScript.gameDifficulty, 1, 2);
                 zbStrengthValue[i]        = (int)4;
                 zbRewardValue[i]          = (int)4;
                 zbSpecificityValue[i]     = (int)4;
                 zbAggressionValue[i]      = (int)2;
-                zbAmountValue[i]          = (int)4 + Mathf.Clamp(DataBase.dataBaseScript.gameDifficulty, 0, 2);
-                zbSpawnProbValue[i]       = (int)2 + Mathf.Clamp(DataBase.dataBaseScript.gameDifficulty, 0, 1);
+                zbAmountValue[i]          = 4 + Mathf.Clamp(DataBase.dataBaseScript.gameDifficulty, 0, 2);
+                zbSpawnProbValue[i]       = 2 + Mathf.Clamp(DataBase.dataBaseScript.gameDifficulty, 0, 1);
                     break; // evolution 2
                 case 4:
                 zbHpValue[i]              = (int)1;
-                zbDamageValue[i]          = (int)0 + Mathf.Clamp(DataBase.dataBaseScript.gameDifficulty, 0, 2);
-                zbSpeedValue[i]           = (int)1 + Mathf.Clamp(DataBase.dataBaseScript.gameDifficulty, 0, 1);
+                zbDamageValue[i]          = 0 + Mathf.Clamp(DataBase.dataBaseScript.gameDifficulty, 0, 2);
+                zbSpeedValue[i]           = 1 + Mathf.Clamp(DataBase.dataBaseScript.gameDifficulty, 0, 1);
                 zbStrengthValue[i]        = (int)1;
                 zbRewardValue[i]          = (int)1;
                 zbSpecificityValue[i]     = (int)0;
@@ -1443,15 +1443,15 @@ public class RulesMenu : MonoBehaviour
         for (int i = 0; i < zbTypeAmount; i++)
         {
             zbType = i;
-            zbHpDD.value              = (int)zbHpValue[i];
-            zbDamageDD.value          = (int)zbDamageValue[i];
-            zbSpeedDD.value           = (int)zbSpeedValue[i];
-            zbStrengthDD.value        = (int)zbStrengthValue[i];
-            zbRewardDD.value          = (int)zbRewardValue[i];
-            zbSpecificityDD.value     = (int)zbSpecificityValue[i];
-            zbAggressionDD.value      = (int)zbAggressionValue[i];
-            zbAmountDD.value          = (int)zbAmountValue[i];
-            zbSpawnProbDD.value       = (int)zbSpawnProbValue[i];
+            zbHpDD.value              = zbHpValue[i];
+            zbDamageDD.value          = zbDamageValue[i];
+            zbSpeedDD.value           = zbSpeedValue[i];
+            zbStrengthDD.value        = zbStrengthValue[i];
+            zbRewardDD.value          = zbRewardValue[i];
+            zbSpecificityDD.value     = zbSpecificityValue[i];
+            zbAggressionDD.value      = zbAggressionValue[i];
+            zbAmountDD.value          = zbAmountValue[i];
+            zbSpawnProbDD.value       = zbSpawnProbValue[i];
 
             ChangeZombieHp(zbHpDD);
             ChangeZombieDamage(zbDamageDD);
@@ -1466,13 +1466,13 @@ public class RulesMenu : MonoBehaviour
         for (int i = 0; i < huTypeAmount; i++)
         {
             huType = i;
-            huWeaponDD.value          = (int)huWeaponValue[i];
-            huWeaponSecDD.value       = (int)huWeaponSecValue[i];
-            huResistanceDD.value      = (int)huResistanceValue[i];
-            huSpecificityDD.value     = (int)huSpecificityValue[i];
-            huAiBehaviourDD.value     = (int)huAiBehaviourValue[i];
-            huAmountDD.value          = (int)huAmountValue[i];
-            huSpawnProbDD.value       = (int)huSpawnProbValue[i];
+            huWeaponDD.value          = huWeaponValue[i];
+            huWeaponSecDD.value       = huWeaponSecValue[i];
+            huResistanceDD.value      = huResistanceValue[i];
+            huSpecificityDD.value     = huSpecificityValue[i];
+            huAiBehaviourDD.value     = huAiBehaviourValue[i];
+            huAmountDD.value          = huAmountValue[i];
+            huSpawnProbDD.value       = huSpawnProbValue[i];
 
             ChangeHumanWeapon(huWeaponDD);
             ChangeHumanWeaponSec(huWeaponSecDD);
@@ -1530,46 +1530,46 @@ public class RulesMenu : MonoBehaviour
                 zbRewardValue[i]          = (int)5;
                 zbSpecificityValue[i]     = (int)3;
                 zbAggressionValue[i]      = (int)2;
-                zbAmountValue[i]          = (int)4 + Mathf.Clamp(DataBase.dataBaseScript.gameDifficulty, 0, 2);
-                zbSpawnProbValue[i]       = (int)0 + Mathf.Clamp(DataBase.dataBaseScript.gameDifficulty, 0, 1) * 2;
+                zbAmountValue[i]          = 4 + Mathf.Clamp(DataBase.dataBaseScript.gameDifficulty, 0, 2);
+                zbSpawnProbValue[i]       = 0 + Mathf.Clamp(DataBase.dataBaseScript.gameDifficulty, 0, 1) * 2;
                     break; // normal
                 case 1:
-                zbHpValue[i]              = (int)1 + Mathf.Clamp(DataBase.dataBaseScript.gameDifficulty, 0, 2);
-                zbDamageValue[i]          = (int)0 + Mathf.Clamp(DataBase.dataBaseScript.gameDifficulty, 0, 1);
+                zbHpValue[i]              = 1 + Mathf.Clamp(DataBase.dataBaseScript.gameDifficulty, 0, 2);
+                zbDamageValue[i]          = 0 + Mathf.Clamp(DataBase.dataBaseScript.gameDifficulty, 0, 1);
                 zbSpeedValue[i]           = Mathf.Clamp(DataBase.dataBaseScript.gameDifficulty, 1, 2);
                 zbStrengthValue[i]        = (int)4;
                 zbRewardValue[i]          = (int)4;
                 zbSpecificityValue[i]     = (int)2;
                 zbAggressionValue[i]      = (int)2;
-                zbAmountValue[i]          = (int)6 + Mathf.Clamp(DataBase.dataBaseScript.gameDifficulty, 0, 1);
-                zbSpawnProbValue[i]       = (int)2 + Mathf.Clamp(DataBase.dataBaseScript.gameDifficulty, 0, 1);
+                zbAmountValue[i]          = 6 + Mathf.Clamp(DataBase.dataBaseScript.gameDifficulty, 0, 1);
+                zbSpawnProbValue[i]       = 2 + Mathf.Clamp(DataBase.dataBaseScript.gameDifficulty, 0, 1);
                     break; // infection
                 case 2:
-                zbHpValue[i]              = (int)1 + Mathf.Clamp(DataBase.dataBaseScript.gameDifficulty, 0, 2);
-                zbDamageValue[i]          = (int)0 + Mathf.Clamp(DataBase.dataBaseScript.gameDifficulty, 0, 2);
-                zbSpeedValue[i]           = (int)1 + Mathf.Clamp(DataBase.dataBaseScript.gameDifficulty, 0, 1);
+                zbHpValue[i]              = 1 + Mathf.Clamp(DataBase.dataBaseScript.gameDifficulty, 0, 2);
+                zbDamageValue[i]          = 0 + Mathf.Clamp(DataBase.dataBaseScript.gameDifficulty, 0, 2);
+                zbSpeedValue[i]           = 1 + Mathf.Clamp(DataBase.dataBaseScript.gameDifficulty, 0, 1);
                 zbStrengthValue[i]        = (int)4;
                 zbRewardValue[i]          = (int)3;
                 zbSpecificityValue[i]     = (int)5;
                 zbAggressionValue[i]      = (int)2;
-                zbAmountValue[i]          = (int)6 + Mathf.Clamp(DataBase.dataBaseScript.gameDifficulty, 0, 1);
-                zbSpawnProbValue[i]       = (int)2 + Mathf.Clamp(DataBase.dataBaseScript.gameDifficulty, 0, 1);
+                zbAmountValue[i]          = 6 + Mathf.Clamp(DataBase.dataBaseScript.gameDifficulty, 0, 1);
+                zbSpawnProbValue[i]       = 2 + Mathf.Clamp(DataBase.dataBaseScript.gameDifficulty, 0, 1);
                     break; // evolution 1
                 case 3:
-                zbHpValue[i]              = (int)3 + Mathf.Clamp(DataBase.dataBaseScript.gameDifficulty, 0, 2);
-                zbDamageValue[i]          = (int)0 + Mathf.Clamp(DataBase.dataBaseScript.gameDifficulty, 0, 2);
+                zbHpValue[i]              = 3 + Mathf.Clamp(DataBase.dataBaseScript.gameDifficulty, 0, 2);
+                zbDamageValue[i]          = 0 + Mathf.Clamp(DataBase.dataBaseScript.gameDifficulty, 0, 2);
                 zbSpeedValue[i]           = Mathf.Clamp(DataBase.dataBaseScript.gameDifficulty, 1, 2);
                 zbStrengthValue[i]        = (int)4;
                 zbRewardValue[i]          = (int)4;
                 zbSpecificityValue[i]     = (int)4;
                 zbAggressionValue[i]      = (int)2;
-                zbAmountValue[i]          = (int)4 + Mathf.Clamp(DataBase.dataBaseScript.gameDifficulty, 0, 2);
-                zbSpawnProbValue[i]       = (int)1 + Mathf.Clamp(DataBase.dataBaseScript.gameDifficulty, 0, 1);
+                zbAmountValue[i]          = 4 + Mathf.Clamp(DataBase.dataBaseScript.gameDifficulty, 0, 2);
+                zbSpawnProbValue[i]       = 1 + Mathf.Clamp(DataBase.dataBaseScript.gameDifficulty, 0, 1);
                     break; // evolution 2
                 case 4:
                 zbHpValue[i]              = (int)1;
-                zbDamageValue[i]          = (int)0 + Mathf.Clamp(DataBase.dataBaseScript.gameDifficulty, 0, 2);
-                zbSpeedValue[i]           = (int)1 + Mathf.Clamp(DataBase.dataBaseScript.gameDifficulty, 0, 1);
+                zbDamageValue[i]          = 0 + Mathf.Clamp(DataBase.dataBaseScript.gameDifficulty, 0, 2);
+                zbSpeedValue[i]           = 1 + Mathf.Clamp(DataBase.dataBaseScript.gameDifficulty, 0, 1);
                 zbStrengthValue[i]        = (int)1;
                 zbRewardValue[i]          = (int)1;
                 zbSpecificityValue[i]     = (int)0;
@@ -1634,15 +1634,15 @@ public class RulesMenu : MonoBehaviour
         for (int i = 0; i < zbTypeAmount; i++)
         {
             zbType = i;
-            zbHpDD.value              = (int)zbHpValue[i];
-            zbDamageDD.value          = (int)zbDamageValue[i];
-            zbSpeedDD.value           = (int)zbSpeedValue[i];
-            zbStrengthDD.value        = (int)zbStrengthValue[i];
-            zbRewardDD.value          = (int)zbRewardValue[i];
-            zbSpecificityDD.value     = (int)zbSpecificityValue[i];
-            zbAggressionDD.value      = (int)zbAggressionValue[i];
-            zbAmountDD.value          = (int)zbAmountValue[i];
-            zbSpawnProbDD.value       = (int)zbSpawnProbValue[i];
+            zbHpDD.value              = zbHpValue[i];
+            zbDamageDD.value          = zbDamageValue[i];
+            zbSpeedDD.value           = zbSpeedValue[i];
+            zbStrengthDD.value        = zbStrengthValue[i];
+            zbRewardDD.value          = zbRewardValue[i];
+            zbSpecificityDD.value     = zbSpecificityValue[i];
+            zbAggressionDD.value      = zbAggressionValue[i];
+            zbAmountDD.value          = zbAmountValue[i];
+            zbSpawnProbDD.value       = zbSpawnProbValue[i];
 
             ChangeZombieHp(zbHpDD);
             ChangeZombieDamage(zbDamageDD);
@@ -1657,13 +1657,13 @@ public class RulesMenu : MonoBehaviour
         for (int i = 0; i < huTypeAmount; i++)
         {
             huType = i;
-            huWeaponDD.value          = (int)huWeaponValue[i];
-            huWeaponSecDD.value       = (int)huWeaponSecValue[i];
-            huResistanceDD.value      = (int)huResistanceValue[i];
-            huSpecificityDD.value     = (int)huSpecificityValue[i];
-            huAiBehaviourDD.value     = (int)huAiBehaviourValue[i];
-            huAmountDD.value          = (int)huAmountValue[i];
-            huSpawnProbDD.value       = (int)huSpawnProbValue[i];
+            huWeaponDD.value          = huWeaponValue[i];
+            huWeaponSecDD.value       = huWeaponSecValue[i];
+            huResistanceDD.value      = huResistanceValue[i];
+            huSpecificityDD.value     = huSpecificityValue[i];
+            huAiBehaviourDD.value     = huAiBehaviourValue[i];
+            huAmountDD.value          = huAmountValue[i];
+            huSpawnProbDD.value       = huSpawnProbValue[i];
 
             ChangeHumanWeapon(huWeaponDD);
             ChangeHumanWeaponSec(huWeaponSecDD);
@@ -1722,47 +1722,47 @@ public class RulesMenu : MonoBehaviour
                 zbRewardValue[i]          = (int)5;
                 zbSpecificityValue[i]     = (int)3;
                 zbAggressionValue[i]      = (int)2;
-                zbAmountValue[i]          = (int)4 + Mathf.Clamp(DataBase.dataBaseScript.gameDifficulty, 0, 2);
-                zbSpawnProbValue[i]       = (int)0 + Mathf.Clamp(DataBase.dataBaseScript.gameDifficulty, 0, 1) * 2;
+                zbAmountValue[i]          = 4 + Mathf.Clamp(DataBase.dataBaseScript.gameDifficulty, 0, 2);
+                zbSpawnProbValue[i]       = 0 + Mathf.Clamp(DataBase.dataBaseScript.gameDifficulty, 0, 1) * 2;
                     break; // normal
                 case 1:
-                zbHpValue[i]              = (int)4 + Mathf.Clamp(DataBase.dataBaseScript.gameDifficulty, 0, 2);
-                zbDamageValue[i]          = (int)0 + Mathf.Clamp(DataBase.dataBaseScript.gameDifficulty, 0, 2);
+                zbHpValue[i]              = 4 + Mathf.Clamp(DataBase.dataBaseScript.gameDifficulty, 0, 2);
+                zbDamageValue[i]          = 0 + Mathf.Clamp(DataBase.dataBaseScript.gameDifficulty, 0, 2);
                 zbSpeedValue[i]           = (int)2;
                 zbStrengthValue[i]        = (int)4;
                 zbRewardValue[i]          = (int)4;
                 zbSpecificityValue[i]     = (int)2;
                 zbAggressionValue[i]      = (int)2;
-                zbAmountValue[i]          = (int)6 + Mathf.Clamp(DataBase.dataBaseScript.gameDifficulty, 0, 1);
-                zbSpawnProbValue[i]       = (int)2 + Mathf.Clamp(DataBase.dataBaseScript.gameDifficulty, 0, 1);
+                zbAmountValue[i]          = 6 + Mathf.Clamp(DataBase.dataBaseScript.gameDifficulty, 0, 1);
+                zbSpawnProbValue[i]       = 2 + Mathf.Clamp(DataBase.dataBaseScript.gameDifficulty, 0, 1);
                     break; // infection
                 case 2:
-                zbHpValue[i]              = (int)2 + Mathf.Clamp(DataBase.dataBaseScript.gameDifficulty, 0, 2);
-                zbDamageValue[i]          = (int)0 + Mathf.Clamp(DataBase.dataBaseScript.gameDifficulty, 0, 2);
+                zbHpValue[i]              = 2 + Mathf.Clamp(DataBase.dataBaseScript.gameDifficulty, 0, 2);
+                zbDamageValue[i]          = 0 + Mathf.Clamp(DataBase.dataBaseScript.gameDifficulty, 0, 2);
                 zbSpeedValue[i]           = (int)2;
                 zbStrengthValue[i]        = (int)4;
                 zbRewardValue[i]          = (int)3;
                 zbSpecificityValue[i]     = (int)5;
                 zbAggressionValue[i]      = (int)2;
-                zbAmountValue[i]          = (int)6 + Mathf.Clamp(DataBase.dataBaseScript.gameDifficulty, 0, 1);
-                zbSpawnProbValue[i]       = (int)2 + Mathf.Clamp(DataBase.dataBaseScript.gameDifficulty, 0, 1);
+                zbAmountValue[i]          = 6 + Mathf.Clamp(DataBase.dataBaseScript.gameDifficulty, 0, 1);
+                zbSpawnProbValue[i]       = 2 + Mathf.Clamp(DataBase.dataBaseScript.gameDifficulty, 0, 1);
                     break; // evolution 1
                 case 3:
-                zbHpValue[i]              = (int)7 + Mathf.Clamp(DataBase.dataBaseScript.gameDifficulty, 0, 2);
-                zbDamageValue[i]          = (int)0 + Mathf.Clamp(DataBase.dataBaseScript.gameDifficulty, 0, 2);
+                zbHpValue[i]              = 7 + Mathf.Clamp(DataBase.dataBaseScript.gameDifficulty, 0, 2);
+                zbDamageValue[i]          = 0 + Mathf.Clamp(DataBase.dataBaseScript.gameDifficulty, 0, 2);
                 zbSpeedValue[i]           = (int)2;
                 zbStrengthValue[i]        = (int)4;
                 zbRewardValue[i]          = (int)4;
                 zbSpecificityValue[i]     = (int)4;
                 zbAggressionValue[i]      = (int)2;
-                zbAmountValue[i]          = (int)4 + Mathf.Clamp(DataBase.dataBaseScript.gameDifficulty, 0, 2);
+                zbAmountValue[i]          = 4 + Mathf.Clamp(DataBase.dataBaseScript.gameDifficulty, 0, 2);
                 // Unlike the other types, this uses a 0..2 clamp: index 1, 2 or 3.
-                zbSpawnProbValue[i]       = (int)1 + Mathf.Clamp(DataBase.dataBaseScript.gameDifficulty, 0, 2);
+                zbSpawnProbValue[i]       = 1 + Mathf.Clamp(DataBase.dataBaseScript.gameDifficulty, 0, 2);
                     break; // evolution 2
                 case 4:
                 zbHpValue[i]              = (int)1;
-                zbDamageValue[i]          = (int)0 + Mathf.Clamp(DataBase.dataBaseScript.gameDifficulty, 0, 2);
-                zbSpeedValue[i]           = (int)1 + Mathf.Clamp(DataBase.dataBaseScript.gameDifficulty, 0, 1);
+                zbDamageValue[i]          = 0 + Mathf.Clamp(DataBase.dataBaseScript.gameDifficulty, 0, 2);
+                zbSpeedValue[i]           = 1 + Mathf.Clamp(DataBase.dataBaseScript.gameDifficulty, 0, 1);
                 zbStrengthValue[i]        = (int)1;
                 zbRewardValue[i]          = (int)1;
                 zbSpecificityValue[i]     = (int)0;
@@ -1827,15 +1827,15 @@ public class RulesMenu : MonoBehaviour
         for (int i = 0; i < zbTypeAmount; i++)
         {
             zbType = i;
-            zbHpDD.value              = (int)zbHpValue[i];
-            zbDamageDD.value          = (int)zbDamageValue[i];
-            zbSpeedDD.value           = (int)zbSpeedValue[i];
-            zbStrengthDD.value        = (int)zbStrengthValue[i];
-            zbRewardDD.value          = (int)zbRewardValue[i];
-            zbSpecificityDD.value     = (int)zbSpecificityValue[i];
-            zbAggressionDD.value      = (int)zbAggressionValue[i];
-            zbAmountDD.value          = (int)zbAmountValue[i];
-            zbSpawnProbDD.value       = (int)zbSpawnProbValue[i];
+            zbHpDD.value              = zbHpValue[i];
+            zbDamageDD.value          = zbDamageValue[i];
+            zbSpeedDD.value           = zbSpeedValue[i];
+            zbStrengthDD.value        = zbStrengthValue[i];
+            zbRewardDD.value          = zbRewardValue[i];
+            zbSpecificityDD.value     = zbSpecificityValue[i];
+            zbAggressionDD.value      = zbAggressionValue[i];
+            zbAmountDD.value          = zbAmountValue[i];
+            zbSpawnProbDD.value       = zbSpawnProbValue[i];
 
             ChangeZombieHp(zbHpDD);
             ChangeZombieDamage(zbDamageDD);
@@ -1850,13 +1850,13 @@ public class RulesMenu : MonoBehaviour
         for (int i = 0; i < huTypeAmount; i++)
         {
             huType = i;
-            huWeaponDD.value          = (int)huWeaponValue[i];
-            huWeaponSecDD.value       = (int)huWeaponSecValue[i];
-            huResistanceDD.value      = (int)huResistanceValue[i];
-            huSpecificityDD.value     = (int)huSpecificityValue[i];
-            huAiBehaviourDD.value     = (int)huAiBehaviourValue[i];
-            huAmountDD.value          = (int)huAmountValue[i];
-            huSpawnProbDD.value       = (int)huSpawnProbValue[i];
+            huWeaponDD.value          = huWeaponValue[i];
+            huWeaponSecDD.value       = huWeaponSecValue[i];
+            huResistanceDD.value      = huResistanceValue[i];
+            huSpecificityDD.value     = huSpecificityValue[i];
+            huAiBehaviourDD.value     = huAiBehaviourValue[i];
+            huAmountDD.value          = huAmountValue[i];
+            huSpawnProbDD.value       = huSpawnProbValue[i];
 
             ChangeHumanWeapon(huWeaponDD);
             ChangeHumanWeaponSec(huWeaponSecDD);
@@ -1915,46 +1915,46 @@ public class RulesMenu : MonoBehaviour
                 zbRewardValue[i]          = (int)5;
                 zbSpecificityValue[i]     = (int)3;
                 zbAggressionValue[i]      = (int)2;
-                zbAmountValue[i]          = (int)4 + Mathf.Clamp(DataBase.dataBaseScript.gameDifficulty, 0, 2);
-                zbSpawnProbValue[i]       = (int)0 + Mathf.Clamp(DataBase.dataBaseScript.gameDifficulty, 0, 1) * 2;
+                zbAmountValue[i]          = 4 + Mathf.Clamp(DataBase.dataBaseScript.gameDifficulty, 0, 2);
+                zbSpawnProbValue[i]       = 0 + Mathf.Clamp(DataBase.dataBaseScript.gameDifficulty, 0, 1) * 2;
                     break; // normal
                 case 1:
-                zbHpValue[i]              = (int)1 + Mathf.Clamp(DataBase.dataBaseScript.gameDifficulty, 0, 2);
-                zbDamageValue[i]          = (int)0 + Mathf.Clamp(DataBase.dataBaseScript.gameDifficulty, 0, 1);
-                zbSpeedValue[i]           = (int)1 + Mathf.Clamp(DataBase.dataBaseScript.gameDifficulty, 0, 1);
+                zbHpValue[i]              = 1 + Mathf.Clamp(DataBase.dataBaseScript.gameDifficulty, 0, 2);
+                zbDamageValue[i]          = 0 + Mathf.Clamp(DataBase.dataBaseScript.gameDifficulty, 0, 1);
+                zbSpeedValue[i]           = 1 + Mathf.Clamp(DataBase.dataBaseScript.gameDifficulty, 0, 1);
                 zbStrengthValue[i]        = (int)4;
                 zbRewardValue[i]          = (int)4;
                 zbSpecificityValue[i]     = (int)2;
                 zbAggressionValue[i]      = (int)2;
-                zbAmountValue[i]          = (int)6 + Mathf.Clamp(DataBase.dataBaseScript.gameDifficulty, 0, 1);
-                zbSpawnProbValue[i]       = (int)2 + Mathf.Clamp(DataBase.dataBaseScript.gameDifficulty, 0, 1);
+                zbAmountValue[i]          = 6 + Mathf.Clamp(DataBase.dataBaseScript.gameDifficulty, 0, 1);
+                zbSpawnProbValue[i]       = 2 + Mathf.Clamp(DataBase.dataBaseScript.gameDifficulty, 0, 1);
                     break; // infection
                 case 2:
-                zbHpValue[i]              = (int)1 + Mathf.Clamp(DataBase.dataBaseScript.gameDifficulty, 0, 2);
-                zbDamageValue[i]          = (int)0 + Mathf.Clamp(DataBase.dataBaseScript.gameDifficulty, 0, 2);
-                zbSpeedValue[i]           = (int)1 + Mathf.Clamp(DataBase.dataBaseScript.gameDifficulty, 0, 1);
+                zbHpValue[i]              = 1 + Mathf.Clamp(DataBase.dataBaseScript.gameDifficulty, 0, 2);
+                zbDamageValue[i]          = 0 + Mathf.Clamp(DataBase.dataBaseScript.gameDifficulty, 0, 2);
+                zbSpeedValue[i]           = 1 + Mathf.Clamp(DataBase.dataBaseScript.gameDifficulty, 0, 1);
                 zbStrengthValue[i]        = (int)4;
                 zbRewardValue[i]          = (int)3;
                 zbSpecificityValue[i]     = (int)5;
                 zbAggressionValue[i]      = (int)2;
-                zbAmountValue[i]          = (int)6 + Mathf.Clamp(DataBase.dataBaseScript.gameDifficulty, 0, 1);
-                zbSpawnProbValue[i]       = (int)2 + Mathf.Clamp(DataBase.dataBaseScript.gameDifficulty, 0, 1);
+                zbAmountValue[i]          = 6 + Mathf.Clamp(DataBase.dataBaseScript.gameDifficulty, 0, 1);
+                zbSpawnProbValue[i]       = 2 + Mathf.Clamp(DataBase.dataBaseScript.gameDifficulty, 0, 1);
                     break; // evolution 1
                 case 3:
-                zbHpValue[i]              = (int)4 + Mathf.Clamp(DataBase.dataBaseScript.gameDifficulty, 0, 2);
-                zbDamageValue[i]          = (int)0 + Mathf.Clamp(DataBase.dataBaseScript.gameDifficulty, 0, 2);
-                zbSpeedValue[i]           = (int)1 + Mathf.Clamp(DataBase.dataBaseScript.gameDifficulty, 0, 1);
+                zbHpValue[i]              = 4 + Mathf.Clamp(DataBase.dataBaseScript.gameDifficulty, 0, 2);
+                zbDamageValue[i]          = 0 + Mathf.Clamp(DataBase.dataBaseScript.gameDifficulty, 0, 2);
+                zbSpeedValue[i]           = 1 + Mathf.Clamp(DataBase.dataBaseScript.gameDifficulty, 0, 1);
                 zbStrengthValue[i]        = (int)4;
                 zbRewardValue[i]          = (int)4;
                 zbSpecificityValue[i]     = (int)4;
                 zbAggressionValue[i]      = (int)2;
-                zbAmountValue[i]          = (int)4 + Mathf.Clamp(DataBase.dataBaseScript.gameDifficulty, 0, 2);
-                zbSpawnProbValue[i]       = (int)1 + Mathf.Clamp(DataBase.dataBaseScript.gameDifficulty, 0, 2);
+                zbAmountValue[i]          = 4 + Mathf.Clamp(DataBase.dataBaseScript.gameDifficulty, 0, 2);
+                zbSpawnProbValue[i]       = 1 + Mathf.Clamp(DataBase.dataBaseScript.gameDifficulty, 0, 2);
                     break; // evolution 2
                 case 4:
                 zbHpValue[i]              = (int)1;
-                zbDamageValue[i]          = (int)0 + Mathf.Clamp(DataBase.dataBaseScript.gameDifficulty, 0, 2);
-                zbSpeedValue[i]           = (int)1 + Mathf.Clamp(DataBase.dataBaseScript.gameDifficulty, 0, 1);
+                zbDamageValue[i]          = 0 + Mathf.Clamp(DataBase.dataBaseScript.gameDifficulty, 0, 2);
+                zbSpeedValue[i]           = 1 + Mathf.Clamp(DataBase.dataBaseScript.gameDifficulty, 0, 1);
                 zbStrengthValue[i]        = (int)1;
                 zbRewardValue[i]          = (int)1;
                 zbSpecificityValue[i]     = (int)0;
@@ -2019,15 +2019,15 @@ public class RulesMenu : MonoBehaviour
         for (int i = 0; i < zbTypeAmount; i++)
         {
             zbType = i;
-            zbHpDD.value              = (int)zbHpValue[i];
-            zbDamageDD.value          = (int)zbDamageValue[i];
-            zbSpeedDD.value           = (int)zbSpeedValue[i];
-            zbStrengthDD.value        = (int)zbStrengthValue[i];
-            zbRewardDD.value          = (int)zbRewardValue[i];
-            zbSpecificityDD.value     = (int)zbSpecificityValue[i];
-            zbAggressionDD.value      = (int)zbAggressionValue[i];
-            zbAmountDD.value          = (int)zbAmountValue[i];
-            zbSpawnProbDD.value       = (int)zbSpawnProbValue[i];
+            zbHpDD.value              = zbHpValue[i];
+            zbDamageDD.value          = zbDamageValue[i];
+            zbSpeedDD.value           = zbSpeedValue[i];
+            zbStrengthDD.value        = zbStrengthValue[i];
+            zbRewardDD.value          = zbRewardValue[i];
+            zbSpecificityDD.value     = zbSpecificityValue[i];
+            zbAggressionDD.value      = zbAggressionValue[i];
+            zbAmountDD.value          = zbAmountValue[i];
+            zbSpawnProbDD.value       = zbSpawnProbValue[i];
 
             ChangeZombieHp(zbHpDD);
             ChangeZombieDamage(zbDamageDD);
@@ -2042,13 +2042,13 @@ public class RulesMenu : MonoBehaviour
         for (int i = 0; i < huTypeAmount; i++)
         {
             huType = i;
-            huWeaponDD.value          = (int)huWeaponValue[i];
-            huWeaponSecDD.value       = (int)huWeaponSecValue[i];
-            huResistanceDD.value      = (int)huResistanceValue[i];
-            huSpecificityDD.value     = (int)huSpecificityValue[i];
-            huAiBehaviourDD.value     = (int)huAiBehaviourValue[i];
-            huAmountDD.value          = (int)huAmountValue[i];
-            huSpawnProbDD.value       = (int)huSpawnProbValue[i];
+            huWeaponDD.value          = huWeaponValue[i];
+            huWeaponSecDD.value       = huWeaponSecValue[i];
+            huResistanceDD.value      = huResistanceValue[i];
+            huSpecificityDD.value     = huSpecificityValue[i];
+            huAiBehaviourDD.value     = huAiBehaviourValue[i];
+            huAmountDD.value          = huAmountValue[i];
+            huSpawnProbDD.value       = huSpawnProbValue[i];
             
             ChangeHumanWeapon(huWeaponDD);
             ChangeHumanWeaponSec(huWeaponSecDD);
@@ -2112,7 +2112,7 @@ public class RulesMenu : MonoBehaviour
                     break; // normal
                 case 1:
                 zbHpValue[i]              = 6 + Mathf.Clamp(DataBase.dataBaseScript.gameDifficulty, 0, 2);
-                zbDamageValue[i]          = (int)0 + Mathf.Clamp(DataBase.dataBaseScript.gameDifficulty, 0, 2);
+                zbDamageValue[i]          = 0 + Mathf.Clamp(DataBase.dataBaseScript.gameDifficulty, 0, 2);
                 zbSpeedValue[i]           = (int)2;
                 zbStrengthValue[i]        = (int)5;
                 zbRewardValue[i]          = (int)6;
@@ -2132,7 +2132,7 @@ public class RulesMenu : MonoBehaviour
                 zbAggressionValue[i]      = (int)2;
                 // Zero on difficulty 0, otherwise 8, so this type appears only above the lowest
                 // difficulty.
-                zbAmountValue[i]          = (int)0 + Mathf.Clamp(DataBase.dataBaseScript.gameDifficulty, 0, 1) * 8;
+                zbAmountValue[i]          = 0 + Mathf.Clamp(DataBase.dataBaseScript.gameDifficulty, 0, 1) * 8;
                 zbSpawnProbValue[i]       = (int)7;
                     break; // evolution 1
                 case 3:
@@ -2214,15 +2214,15 @@ public class RulesMenu : MonoBehaviour
         for (int i = 0; i < zbTypeAmount; i++)
         {
             zbType = i;
-            zbHpDD.value              = (int)zbHpValue[i];
-            zbDamageDD.value          = (int)zbDamageValue[i];
-            zbSpeedDD.value           = (int)zbSpeedValue[i];
-            zbStrengthDD.value        = (int)zbStrengthValue[i];
-            zbRewardDD.value          = (int)zbRewardValue[i];
-            zbSpecificityDD.value     = (int)zbSpecificityValue[i];
-            zbAggressionDD.value      = (int)zbAggressionValue[i];
-            zbAmountDD.value          = (int)zbAmountValue[i];
-            zbSpawnProbDD.value       = (int)zbSpawnProbValue[i];
+            zbHpDD.value              = zbHpValue[i];
+            zbDamageDD.value          = zbDamageValue[i];
+            zbSpeedDD.value           = zbSpeedValue[i];
+            zbStrengthDD.value        = zbStrengthValue[i];
+            zbRewardDD.value          = zbRewardValue[i];
+            zbSpecificityDD.value     = zbSpecificityValue[i];
+            zbAggressionDD.value      = zbAggressionValue[i];
+            zbAmountDD.value          = zbAmountValue[i];
+            zbSpawnProbDD.value       = zbSpawnProbValue[i];
 
             ChangeZombieHp(zbHpDD);
             ChangeZombieDamage(zbDamageDD);
@@ -2237,13 +2237,13 @@ public class RulesMenu : MonoBehaviour
         for (int i = 0; i < huTypeAmount; i++)
         {
             huType = i;
-            huWeaponDD.value          = (int)huWeaponValue[i];
-            huWeaponSecDD.value       = (int)huWeaponSecValue[i];
-            huResistanceDD.value      = (int)huResistanceValue[i];
-            huSpecificityDD.value     = (int)huSpecificityValue[i];
-            huAiBehaviourDD.value     = (int)huAiBehaviourValue[i];
-            huAmountDD.value          = (int)huAmountValue[i];
-            huSpawnProbDD.value       = (int)huSpawnProbValue[i];
+            huWeaponDD.value          = huWeaponValue[i];
+            huWeaponSecDD.value       = huWeaponSecValue[i];
+            huResistanceDD.value      = huResistanceValue[i];
+            huSpecificityDD.value     = huSpecificityValue[i];
+            huAiBehaviourDD.value     = huAiBehaviourValue[i];
+            huAmountDD.value          = huAmountValue[i];
+            huSpawnProbDD.value       = huSpawnProbValue[i];
 
             ChangeHumanWeapon(huWeaponDD);
             ChangeHumanWeaponSec(huWeaponSecDD);
@@ -2302,8 +2302,8 @@ public class RulesMenu : MonoBehaviour
                 zbSpawnProbValue[i]       = (int)13;
                     break; // normal
                 case 1:
-                zbHpValue[i]              = (int)2 + Mathf.Clamp(DataBase.dataBaseScript.gameDifficulty, 0, 2);
-                zbDamageValue[i]          = (int)0 + Mathf.Clamp(DataBase.dataBaseScript.gameDifficulty, 0, 1);
+                zbHpValue[i]              = 2 + Mathf.Clamp(DataBase.dataBaseScript.gameDifficulty, 0, 2);
+                zbDamageValue[i]          = 0 + Mathf.Clamp(DataBase.dataBaseScript.gameDifficulty, 0, 1);
                 zbSpeedValue[i]           = (int)2;
                 zbStrengthValue[i]        = (int)4;
                 zbRewardValue[i]          = (int)6;
@@ -2313,20 +2313,20 @@ public class RulesMenu : MonoBehaviour
                 zbSpawnProbValue[i]       = (int)4;
                     break; // infection
                 case 2:
-                zbHpValue[i]              = (int)2 + Mathf.Clamp(DataBase.dataBaseScript.gameDifficulty, 0, 2);
-                zbDamageValue[i]          = (int)0 + Mathf.Clamp(DataBase.dataBaseScript.gameDifficulty, 0, 2);
+                zbHpValue[i]              = 2 + Mathf.Clamp(DataBase.dataBaseScript.gameDifficulty, 0, 2);
+                zbDamageValue[i]          = 0 + Mathf.Clamp(DataBase.dataBaseScript.gameDifficulty, 0, 2);
                 zbSpeedValue[i]           = (int)2;
                 zbStrengthValue[i]        = (int)4;
                 zbRewardValue[i]          = (int)6;
                 zbSpecificityValue[i]     = (int)3;
                 zbAggressionValue[i]      = (int)2;
                 // Example: difficulty 0, 1, 2 give index 0, 4, 8.
-                zbAmountValue[i]          = (int)0 + Mathf.Clamp(DataBase.dataBaseScript.gameDifficulty, 0, 2) * 4;
+                zbAmountValue[i]          = 0 + Mathf.Clamp(DataBase.dataBaseScript.gameDifficulty, 0, 2) * 4;
                 zbSpawnProbValue[i]       = (int)3;
                     break; // evolution 1
                 case 3:
-                zbHpValue[i]              = (int)2 + Mathf.Clamp(DataBase.dataBaseScript.gameDifficulty, 0, 2);
-                zbDamageValue[i]          = (int)0 + Mathf.Clamp(DataBase.dataBaseScript.gameDifficulty, 0, 2);
+                zbHpValue[i]              = 2 + Mathf.Clamp(DataBase.dataBaseScript.gameDifficulty, 0, 2);
+                zbDamageValue[i]          = 0 + Mathf.Clamp(DataBase.dataBaseScript.gameDifficulty, 0, 2);
                 zbSpeedValue[i]           = (int)2;
                 zbStrengthValue[i]        = (int)4;
                 zbRewardValue[i]          = (int)6;
@@ -2336,8 +2336,8 @@ public class RulesMenu : MonoBehaviour
                 zbSpawnProbValue[i]       = (int)4;
                     break; // evolution 2
                 case 4:
-                zbHpValue[i]              = (int)2 + Mathf.Clamp(DataBase.dataBaseScript.gameDifficulty, 0, 2);
-                zbDamageValue[i]          = (int)0 + Mathf.Clamp(DataBase.dataBaseScript.gameDifficulty, 0, 2);
+                zbHpValue[i]              = 2 + Mathf.Clamp(DataBase.dataBaseScript.gameDifficulty, 0, 2);
+                zbDamageValue[i]          = 0 + Mathf.Clamp(DataBase.dataBaseScript.gameDifficulty, 0, 2);
                 zbSpeedValue[i]           = (int)2;
                 zbStrengthValue[i]        = (int)4;
                 zbRewardValue[i]          = (int)6;
@@ -2403,15 +2403,15 @@ public class RulesMenu : MonoBehaviour
         for (int i = 0; i < zbTypeAmount; i++)
         {
             zbType = i;
-            zbHpDD.value              = (int)zbHpValue[i];
-            zbDamageDD.value          = (int)zbDamageValue[i];
-            zbSpeedDD.value           = (int)zbSpeedValue[i];
-            zbStrengthDD.value        = (int)zbStrengthValue[i];
-            zbRewardDD.value          = (int)zbRewardValue[i];
-            zbSpecificityDD.value     = (int)zbSpecificityValue[i];
-            zbAggressionDD.value      = (int)zbAggressionValue[i];
-            zbAmountDD.value          = (int)zbAmountValue[i];
-            zbSpawnProbDD.value       = (int)zbSpawnProbValue[i];
+            zbHpDD.value              = zbHpValue[i];
+            zbDamageDD.value          = zbDamageValue[i];
+            zbSpeedDD.value           = zbSpeedValue[i];
+            zbStrengthDD.value        = zbStrengthValue[i];
+            zbRewardDD.value          = zbRewardValue[i];
+            zbSpecificityDD.value     = zbSpecificityValue[i];
+            zbAggressionDD.value      = zbAggressionValue[i];
+            zbAmountDD.value          = zbAmountValue[i];
+            zbSpawnProbDD.value       = zbSpawnProbValue[i];
 
             ChangeZombieHp(zbHpDD);
             ChangeZombieDamage(zbDamageDD);
@@ -2426,13 +2426,13 @@ public class RulesMenu : MonoBehaviour
         for (int i = 0; i < huTypeAmount; i++)
         {
             huType = i;
-            huWeaponDD.value          = (int)huWeaponValue[i];
-            huWeaponSecDD.value       = (int)huWeaponSecValue[i];
-            huResistanceDD.value      = (int)huResistanceValue[i];
-            huSpecificityDD.value     = (int)huSpecificityValue[i];
-            huAiBehaviourDD.value     = (int)huAiBehaviourValue[i];
-            huAmountDD.value          = (int)huAmountValue[i];
-            huSpawnProbDD.value       = (int)huSpawnProbValue[i];
+            huWeaponDD.value          = huWeaponValue[i];
+            huWeaponSecDD.value       = huWeaponSecValue[i];
+            huResistanceDD.value      = huResistanceValue[i];
+            huSpecificityDD.value     = huSpecificityValue[i];
+            huAiBehaviourDD.value     = huAiBehaviourValue[i];
+            huAmountDD.value          = huAmountValue[i];
+            huSpawnProbDD.value       = huSpawnProbValue[i];
 
             ChangeHumanWeapon(huWeaponDD);
             ChangeHumanWeaponSec(huWeaponSecDD);
@@ -2484,9 +2484,9 @@ public class RulesMenu : MonoBehaviour
                 switch (i)
                 {
                     case 0:
-                    zbHpValue[i]              = (int)0 + Mathf.Clamp(DataBase.dataBaseScript.gameDifficulty, 0, 2) + 6;
+                    zbHpValue[i]              = 0 + Mathf.Clamp(DataBase.dataBaseScript.gameDifficulty, 0, 2) + 6;
                     // Example: gameDifficulty 1 gives 1*3 + 1 = 4.
-                    zbDamageValue[i]          = (int)0 + Mathf.Clamp(DataBase.dataBaseScript.gameDifficulty, 0, 2) * 3 + 1;
+                    zbDamageValue[i]          = 0 + Mathf.Clamp(DataBase.dataBaseScript.gameDifficulty, 0, 2) * 3 + 1;
                     zbSpeedValue[i]           = (int)2;
                     zbStrengthValue[i]        = (int)5;
                     zbRewardValue[i]          = (int)5;
@@ -2496,8 +2496,8 @@ public class RulesMenu : MonoBehaviour
                     zbSpawnProbValue[i]       = (int)5;
                         break; // normal
                     case 1:
-                    zbHpValue[i]              = (int)0 + Mathf.Clamp(DataBase.dataBaseScript.gameDifficulty, 0, 2) + 6;
-                    zbDamageValue[i]          = (int)0 + Mathf.Clamp(DataBase.dataBaseScript.gameDifficulty, 0, 2);
+                    zbHpValue[i]              = 0 + Mathf.Clamp(DataBase.dataBaseScript.gameDifficulty, 0, 2) + 6;
+                    zbDamageValue[i]          = 0 + Mathf.Clamp(DataBase.dataBaseScript.gameDifficulty, 0, 2);
                     zbSpeedValue[i]           = (int)2;
                     zbStrengthValue[i]        = (int)5;
                     zbRewardValue[i]          = (int)5;
@@ -2507,8 +2507,8 @@ public class RulesMenu : MonoBehaviour
                     zbSpawnProbValue[i]       = (int)5;
                         break; // infection
                     case 2:
-                    zbHpValue[i]              = (int)0 + Mathf.Clamp(DataBase.dataBaseScript.gameDifficulty, 0, 2) + 6;
-                    zbDamageValue[i]          = (int)0 + Mathf.Clamp(DataBase.dataBaseScript.gameDifficulty, 0, 2) * 3 + 1;
+                    zbHpValue[i]              = 0 + Mathf.Clamp(DataBase.dataBaseScript.gameDifficulty, 0, 2) + 6;
+                    zbDamageValue[i]          = 0 + Mathf.Clamp(DataBase.dataBaseScript.gameDifficulty, 0, 2) * 3 + 1;
                     zbSpeedValue[i]           = (int)2;
                     zbStrengthValue[i]        = (int)5;
                     zbRewardValue[i]          = (int)5;
@@ -2518,8 +2518,8 @@ public class RulesMenu : MonoBehaviour
                     zbSpawnProbValue[i]       = (int)5;
                         break; // evolution 1
                     case 3:
-                    zbHpValue[i]              = (int)0 + Mathf.Clamp(DataBase.dataBaseScript.gameDifficulty, 0, 2) + 6;
-                    zbDamageValue[i]          = (int)0 + Mathf.Clamp(DataBase.dataBaseScript.gameDifficulty, 0, 2) * 3 + 1;
+                    zbHpValue[i]              = 0 + Mathf.Clamp(DataBase.dataBaseScript.gameDifficulty, 0, 2) + 6;
+                    zbDamageValue[i]          = 0 + Mathf.Clamp(DataBase.dataBaseScript.gameDifficulty, 0, 2) * 3 + 1;
                     zbSpeedValue[i]           = (int)2;
                     zbStrengthValue[i]        = (int)5;
                     zbRewardValue[i]          = (int)4;
@@ -2529,8 +2529,8 @@ public class RulesMenu : MonoBehaviour
                     zbSpawnProbValue[i]       = (int)5;
                         break; // evolution 2
                     case 4:
-                    zbHpValue[i]              = (int)0 + Mathf.Clamp(DataBase.dataBaseScript.gameDifficulty, 0, 2) + 6;
-                    zbDamageValue[i]          = (int)0 + Mathf.Clamp(DataBase.dataBaseScript.gameDifficulty, 0, 2) * 3 + 1;
+                    zbHpValue[i]              = 0 + Mathf.Clamp(DataBase.dataBaseScript.gameDifficulty, 0, 2) + 6;
+                    zbDamageValue[i]          = 0 + Mathf.Clamp(DataBase.dataBaseScript.gameDifficulty, 0, 2) * 3 + 1;
                     zbSpeedValue[i]           = (int)2;
                     zbStrengthValue[i]        = (int)5;
                     zbRewardValue[i]          = (int)1;
@@ -2683,15 +2683,15 @@ public class RulesMenu : MonoBehaviour
         for (int i = 0; i < zbTypeAmount; i++)
         {
             zbType = i;
-            zbHpDD.value              = (int)zbHpValue[i];
-            zbDamageDD.value          = (int)zbDamageValue[i];
-            zbSpeedDD.value           = (int)zbSpeedValue[i];
-            zbStrengthDD.value        = (int)zbStrengthValue[i];
-            zbRewardDD.value          = (int)zbRewardValue[i];
-            zbSpecificityDD.value     = (int)zbSpecificityValue[i];
-            zbAggressionDD.value      = (int)zbAggressionValue[i];
-            zbAmountDD.value          = (int)zbAmountValue[i];
-            zbSpawnProbDD.value       = (int)zbSpawnProbValue[i];
+            zbHpDD.value              = zbHpValue[i];
+            zbDamageDD.value          = zbDamageValue[i];
+            zbSpeedDD.value           = zbSpeedValue[i];
+            zbStrengthDD.value        = zbStrengthValue[i];
+            zbRewardDD.value          = zbRewardValue[i];
+            zbSpecificityDD.value     = zbSpecificityValue[i];
+            zbAggressionDD.value      = zbAggressionValue[i];
+            zbAmountDD.value          = zbAmountValue[i];
+            zbSpawnProbDD.value       = zbSpawnProbValue[i];
 
             ChangeZombieHp(zbHpDD);
             ChangeZombieDamage(zbDamageDD);
@@ -2706,13 +2706,13 @@ public class RulesMenu : MonoBehaviour
         for (int i = 0; i < huTypeAmount; i++)
         {
             huType = i;
-            huWeaponDD.value          = (int)huWeaponValue[i];
-            huWeaponSecDD.value       = (int)huWeaponSecValue[i];
-            huResistanceDD.value      = (int)huResistanceValue[i];
-            huSpecificityDD.value     = (int)huSpecificityValue[i];
-            huAiBehaviourDD.value     = (int)huAiBehaviourValue[i];
-            huAmountDD.value          = (int)huAmountValue[i];
-            huSpawnProbDD.value       = (int)huSpawnProbValue[i];
+            huWeaponDD.value          = huWeaponValue[i];
+            huWeaponSecDD.value       = huWeaponSecValue[i];
+            huResistanceDD.value      = huResistanceValue[i];
+            huSpecificityDD.value     = huSpecificityValue[i];
+            huAiBehaviourDD.value     = huAiBehaviourValue[i];
+            huAmountDD.value          = huAmountValue[i];
+            huSpawnProbDD.value       = huSpawnProbValue[i];
 
             ChangeHumanWeapon(huWeaponDD);
             ChangeHumanWeaponSec(huWeaponSecDD);
@@ -2761,10 +2761,10 @@ public class RulesMenu : MonoBehaviour
             {
                 case 0:
                 // Example: gameDifficulty 2 gives 2 + 5 = 7.
-                zbHpValue[i]              = (int)0 + Mathf.Clamp(DataBase.dataBaseScript.gameDifficulty, 0, 2) + 5;
-                zbDamageValue[i]          = (int)0 + Mathf.Clamp(DataBase.dataBaseScript.gameDifficulty, 0, 2) * 2 + 1;
+                zbHpValue[i]              = 0 + Mathf.Clamp(DataBase.dataBaseScript.gameDifficulty, 0, 2) + 5;
+                zbDamageValue[i]          = 0 + Mathf.Clamp(DataBase.dataBaseScript.gameDifficulty, 0, 2) * 2 + 1;
                 // Gives index 1 on difficulty 0 and index 2 on any higher difficulty.
-                zbSpeedValue[i]           = (int)0 + Mathf.Clamp(DataBase.dataBaseScript.gameDifficulty, 0, 1) + 1;
+                zbSpeedValue[i]           = 0 + Mathf.Clamp(DataBase.dataBaseScript.gameDifficulty, 0, 1) + 1;
                 zbStrengthValue[i]        = (int)5;
                 zbRewardValue[i]          = (int)5;
                 zbSpecificityValue[i]     = (int)1;
@@ -2773,9 +2773,9 @@ public class RulesMenu : MonoBehaviour
                 zbSpawnProbValue[i]       = (int)5;
                     break; // normal
                 case 1:
-                zbHpValue[i]              = (int)0 + Mathf.Clamp(DataBase.dataBaseScript.gameDifficulty, 0, 2) + 5;
-                zbDamageValue[i]          = (int)0 + Mathf.Clamp(DataBase.dataBaseScript.gameDifficulty, 0, 2);
-                zbSpeedValue[i]           = (int)0 + Mathf.Clamp(DataBase.dataBaseScript.gameDifficulty, 0, 1) + 1;
+                zbHpValue[i]              = 0 + Mathf.Clamp(DataBase.dataBaseScript.gameDifficulty, 0, 2) + 5;
+                zbDamageValue[i]          = 0 + Mathf.Clamp(DataBase.dataBaseScript.gameDifficulty, 0, 2);
+                zbSpeedValue[i]           = 0 + Mathf.Clamp(DataBase.dataBaseScript.gameDifficulty, 0, 1) + 1;
                 zbStrengthValue[i]        = (int)5;
                 zbRewardValue[i]          = (int)5;
                 zbSpecificityValue[i]     = (int)2;
@@ -2784,9 +2784,9 @@ public class RulesMenu : MonoBehaviour
                 zbSpawnProbValue[i]       = (int)5;
                     break; // infection
                 case 2:
-                zbHpValue[i]              = (int)0 + Mathf.Clamp(DataBase.dataBaseScript.gameDifficulty, 0, 2) + 5;
-                zbDamageValue[i]          = (int)0 + Mathf.Clamp(DataBase.dataBaseScript.gameDifficulty, 0, 2) * 2 + 1;
-                zbSpeedValue[i]           = (int)0 + Mathf.Clamp(DataBase.dataBaseScript.gameDifficulty, 0, 1) + 1;
+                zbHpValue[i]              = 0 + Mathf.Clamp(DataBase.dataBaseScript.gameDifficulty, 0, 2) + 5;
+                zbDamageValue[i]          = 0 + Mathf.Clamp(DataBase.dataBaseScript.gameDifficulty, 0, 2) * 2 + 1;
+                zbSpeedValue[i]           = 0 + Mathf.Clamp(DataBase.dataBaseScript.gameDifficulty, 0, 1) + 1;
                 zbStrengthValue[i]        = (int)5;
                 zbRewardValue[i]          = (int)5;
                 zbSpecificityValue[i]     = (int)3;
@@ -2795,9 +2795,9 @@ public class RulesMenu : MonoBehaviour
                 zbSpawnProbValue[i]       = (int)5;
                     break; // evolution 1
                 case 3:
-                zbHpValue[i]              = (int)0 + Mathf.Clamp(DataBase.dataBaseScript.gameDifficulty, 0, 2) + 5;
-                zbDamageValue[i]          = (int)0 + Mathf.Clamp(DataBase.dataBaseScript.gameDifficulty, 0, 2) * 2 + 1;
-                zbSpeedValue[i]           = (int)0 + Mathf.Clamp(DataBase.dataBaseScript.gameDifficulty, 0, 1) + 1;
+                zbHpValue[i]              = 0 + Mathf.Clamp(DataBase.dataBaseScript.gameDifficulty, 0, 2) + 5;
+                zbDamageValue[i]          = 0 + Mathf.Clamp(DataBase.dataBaseScript.gameDifficulty, 0, 2) * 2 + 1;
+                zbSpeedValue[i]           = 0 + Mathf.Clamp(DataBase.dataBaseScript.gameDifficulty, 0, 1) + 1;
                 zbStrengthValue[i]        = (int)5;
                 zbRewardValue[i]          = (int)4;
                 zbSpecificityValue[i]     = (int)4;
@@ -2806,9 +2806,9 @@ public class RulesMenu : MonoBehaviour
                 zbSpawnProbValue[i]       = (int)5;
                     break; // evolution 2
                 case 4:
-                zbHpValue[i]              = (int)0 + Mathf.Clamp(DataBase.dataBaseScript.gameDifficulty, 0, 2) + 5;
-                zbDamageValue[i]          = (int)0 + Mathf.Clamp(DataBase.dataBaseScript.gameDifficulty, 0, 2) * 2 + 1;
-                zbSpeedValue[i]           = (int)0 + Mathf.Clamp(DataBase.dataBaseScript.gameDifficulty, 0, 1) + 1;
+                zbHpValue[i]              = 0 + Mathf.Clamp(DataBase.dataBaseScript.gameDifficulty, 0, 2) + 5;
+                zbDamageValue[i]          = 0 + Mathf.Clamp(DataBase.dataBaseScript.gameDifficulty, 0, 2) * 2 + 1;
+                zbSpeedValue[i]           = 0 + Mathf.Clamp(DataBase.dataBaseScript.gameDifficulty, 0, 1) + 1;
                 zbStrengthValue[i]        = (int)5;
                 zbRewardValue[i]          = (int)1;
                 zbSpecificityValue[i]     = (int)5;
@@ -2873,15 +2873,15 @@ public class RulesMenu : MonoBehaviour
         for (int i = 0; i < zbTypeAmount; i++)
         {
             zbType = i;
-            zbHpDD.value              = (int)zbHpValue[i];
-            zbDamageDD.value          = (int)zbDamageValue[i];
-            zbSpeedDD.value           = (int)zbSpeedValue[i];
-            zbStrengthDD.value        = (int)zbStrengthValue[i];
-            zbRewardDD.value          = (int)zbRewardValue[i];
-            zbSpecificityDD.value     = (int)zbSpecificityValue[i];
-            zbAggressionDD.value      = (int)zbAggressionValue[i];
-            zbAmountDD.value          = (int)zbAmountValue[i];
-            zbSpawnProbDD.value       = (int)zbSpawnProbValue[i];
+            zbHpDD.value              = zbHpValue[i];
+            zbDamageDD.value          = zbDamageValue[i];
+            zbSpeedDD.value           = zbSpeedValue[i];
+            zbStrengthDD.value        = zbStrengthValue[i];
+            zbRewardDD.value          = zbRewardValue[i];
+            zbSpecificityDD.value     = zbSpecificityValue[i];
+            zbAggressionDD.value      = zbAggressionValue[i];
+            zbAmountDD.value          = zbAmountValue[i];
+            zbSpawnProbDD.value       = zbSpawnProbValue[i];
 
             ChangeZombieHp(zbHpDD);
             ChangeZombieDamage(zbDamageDD);
@@ -2896,13 +2896,13 @@ public class RulesMenu : MonoBehaviour
         for (int i = 0; i < huTypeAmount; i++)
         {
             huType = i;
-            huWeaponDD.value          = (int)huWeaponValue[i];
-            huWeaponSecDD.value       = (int)huWeaponSecValue[i];
-            huResistanceDD.value      = (int)huResistanceValue[i];
-            huSpecificityDD.value     = (int)huSpecificityValue[i];
-            huAiBehaviourDD.value     = (int)huAiBehaviourValue[i];
-            huAmountDD.value          = (int)huAmountValue[i];
-            huSpawnProbDD.value       = (int)huSpawnProbValue[i];
+            huWeaponDD.value          = huWeaponValue[i];
+            huWeaponSecDD.value       = huWeaponSecValue[i];
+            huResistanceDD.value      = huResistanceValue[i];
+            huSpecificityDD.value     = huSpecificityValue[i];
+            huAiBehaviourDD.value     = huAiBehaviourValue[i];
+            huAmountDD.value          = huAmountValue[i];
+            huSpawnProbDD.value       = huSpawnProbValue[i];
 
             ChangeHumanWeapon(huWeaponDD);
             ChangeHumanWeaponSec(huWeaponSecDD);
