@@ -390,9 +390,8 @@ public class RulesMenu : MonoBehaviour
         // for both modes.
         if (!DataBase.dataBaseScript.soloMode)
         {
-            int indexP = dropDown.value;
             // An index outside 0 to 4 leaves preset and all dropdowns unchanged.
-            switch (indexP)
+            switch (dropDown.value)
             {
                 case 0:
                     preset = Preset.CheckPoint;
