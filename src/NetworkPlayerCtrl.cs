@@ -60,13 +60,13 @@ public class NetworkPlayerCtrl : NetworkBehaviour {
 	}
 
 	/// <summary>
-	/// buildings marks the primary weapon's index with 1.
+	/// weapons marks the primary weapon's index with 1.
 	/// </summary>
-	public void AICreatGroup(Vector3 pos, int amount, int[] buildings, float resistance, byte specificity, string secondaryWeapon, byte aiBehaviour) {
+	public void AICreatGroup(Vector3 pos, int amount, int[] weapons, float resistance, byte specificity, string secondaryWeapon, byte aiBehaviour) {
 		for (int i = 0; i < amount; i++) {
 			GameObject soldierObj = Instantiate(soldier, pos, Quaternion.identity);
 			PlayerState soldierState = soldierObj.GetComponent<PlayerState>();
-			soldierState.weapons = (int[])buildings.Clone();
+			soldierState.weapons = (int[])weapons.Clone();
 			soldierState.secondaryWeapon = secondaryWeapon;
 			soldierState.resistance = resistance;
 			soldierState.specificity = specificity;

@@ -44,19 +44,19 @@ public class Spawner : NetworkBehaviour {
     private bool allowSpawn = true;
     private Collider[] soldierGroup;
     private Collider[] zombieGroup;
-    private int[] buildings;
+    private int[] weapons;
     private bool firstSpawner;
     private Transform objTrans;
     private Transform bossTrans;
     private Animator bossAnim;
 
     /// <summary>
-    /// The buildings array is sized once here to the weapon count, so every huWeapon rule value
+    /// The weapons array is sized once here to the weapon count, so every huWeapon rule value
     /// must be a valid index into it.
     /// </summary>
     void Start () {
         selfTrans = transform;
-        buildings = new int[WeaponsManager.weaponsManagerScript.weapons.Length];
+        weapons = new int[WeaponsManager.weaponsManagerScript.weapons.Length];
         // The invoke repeating is used by both spawner types.
         InvokeRepeating("CheckSystemSpawner", 0.1f, 1.0f);
         // If the spawner has a platform where it spawns...
@@ -318,11 +318,11 @@ public class Spawner : NetworkBehaviour {
             ChooseSpawnType(true);
             // The array is reused across spawns. It is cleared so that only the chosen primary
             // weapon is set to 1.
-            for(int n = 0; n < buildings.Length; n++) {
-                buildings[n] = 0;
+            for(int n = 0; n < weapons.Length; n++) {
+                weapons[n] = 0;
             }
-            buildings[RulesMenu.singleton.huWeapon[choosedType]] = 1;
-            NetworkPlayerCtrl.networkCtrl.AICreatGroup(selfTrans.position, 1, buildings, RulesMenu.singleton.huResistance[choosedType], RulesMenu.singleton.huSpecificity[choosedType],
+            weapons[RulesMenu.singleton.huWeapon[choosedType]] = 1;
+            NetworkPlayerCtrl.networkCtrl.AICreatGroup(selfTrans.position, 1, weapons, RulesMenu.singleton.huResistance[choosedType], RulesMenu.singleton.huSpecificity[choosedType],
             WeaponsManager.weaponsManagerScript.weapons[RulesMenu.singleton.huWeaponSec[choosedType]].name, RulesMenu.singleton.huAiBehaviour[choosedType]);
         }
     }
