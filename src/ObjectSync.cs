@@ -554,10 +554,10 @@ public class ObjectSync : NetworkBehaviour
   }
 
   [ClientRpc]
-  public void RpcReciveServerType(ObjectType grenadTp, Vector3 position)
+  public void RpcReciveServerType(ObjectType objectType, Vector3 position)
   {
     // Setting these values starts the spawn on the next RecivedCheck.
-    this.objectType = grenadTp;
+    this.objectType = objectType;
     this.startPos = position;
     haveRecivedType = true;
   }
